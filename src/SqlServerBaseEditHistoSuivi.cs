@@ -35,12 +35,12 @@ public abstract class SqlServerBaseEditHistoSuivi
     {
     }
 
-    [System.Obsolete(DiagnosticId = "SYSLIB0051")]
+    [Obsolete(DiagnosticId = "SYSLIB0051")]
     [System.Security.SecurityCritical]
     public override void GetObjectData
     (
-        System.Runtime.Serialization.SerializationInfo info,
-        System.Runtime.Serialization.StreamingContext context
+        SerializationInfo info,
+        StreamingContext context
     )
     {
         base.GetObjectData(info, context);
