@@ -94,7 +94,7 @@ public abstract class SqlServerBaseEditHistoSuivi
         SerializationReader reader,
         object? context
     )
-   {
+    {
         // This must read fields back in the order InternalSerializeOwnedData wrote them, or all
         // later fields come out shifted.
         base.InternalDeserializeOwnedData(reader, context);
