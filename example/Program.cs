@@ -59,7 +59,7 @@ sealed class EditHisto : SqlServerBaseEditHisto
     public int? NbCopies { get; set; }
 
     public object[] Parametres()
-    => [FillParameter(Id), FillParameter(Libelle!), FillParameter(DateEdition), FillParameter(NbCopies)];
+    => [.. GetParameters(), FillParameter(NbCopies)];
 }
 
 [Serializable]
